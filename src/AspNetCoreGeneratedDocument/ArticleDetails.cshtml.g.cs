@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_ShopArticleAdmin_Forms_ArticleDetails), @"mvc.1.0.view", @"/Views/ShopArticleAdmin/Forms/ArticleDetails.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {

@@ -26,6 +26,7 @@ namespace QuaraNo.Shop.Cart
 
         public CartHelper(IShopDataContextService shopContextService, Iso3166CacheHelper iso3166CacheHelper, CartSettings settings, EntityCollectionCache<ShopEntity> shopEntityCache)
         {
+            ShopContextService = shopContextService;
             this.CartSettings = settings;
             Iso3166CacheHelper = iso3166CacheHelper;
             ShopEntityCache = shopEntityCache;
@@ -439,7 +440,7 @@ namespace QuaraNo.Shop.Cart
                 Reference = cartEntity.Reference,
                 Comment = cartEntity.Comment,
                 AlternativeDeliveryAddress = cartEntity.DeliveryAlternateAddress,
-                AlternativeSurname = cartEntity.DeliveryAddress,
+                AlternativeSurname = cartEntity.DeliverySurname,
                 AlternativePrefix = cartEntity.DeliveryPrefix,
                 AlternativeFirstname = cartEntity.DeliveryFirstname,
                 AlternativeAddress = cartEntity.DeliveryAddress,
@@ -482,7 +483,7 @@ namespace QuaraNo.Shop.Cart
                 cartEntity.DeliveryAlternateAddress = model.AlternativeDeliveryAddress;
                 // Delivery fields are kept only when an alternative delivery address is chosen,
                 // and are cleared otherwise.
-                cartEntity.DeliveryAddress = model.AlternativeDeliveryAddress.GetValueOrDefault() ? model.AlternativeSurname : null;
+                cartEntity.DeliverySurname = model.AlternativeDeliveryAddress.GetValueOrDefault() ? model.AlternativeSurname : null;
                 cartEntity.DeliveryPrefix = model.AlternativeDeliveryAddress.GetValueOrDefault() ? model.AlternativePrefix : null;
                 cartEntity.DeliveryFirstname = model.AlternativeDeliveryAddress.GetValueOrDefault() ? model.AlternativeFirstname : null;
                 cartEntity.DeliveryAddress = model.AlternativeDeliveryAddress.GetValueOrDefault() ? model.AlternativeAddress : null;

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json;
 using QuaraNo.Cms.Activities;
 using QuaraNo.Orm.Entities;
-using QuaraNo.Shop.Enums;
 using QuaraNo.Cms;
 using QuaraNo.Cms.Account;
 using QuaraNo.Shop.Payments;
