@@ -428,6 +428,7 @@ namespace QuaraNo.Shop.Cart
                 Firstname = cartEntity.Firstname,
                 SurnamePrefix = cartEntity.SurnamePrefix,
                 Surname = cartEntity.Surname,
+                Department = cartEntity.Department,
                 Function = cartEntity.Function,
                 Address = cartEntity.Address,
                 PostalCode = cartEntity.Postalcode,

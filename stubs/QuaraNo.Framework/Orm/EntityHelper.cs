@@ -21,7 +21,7 @@ public class EntityHelper : IDisposable
     {
         connection = new SqliteConnection(ConnectionString ?? throw new EntityException("EntityHelper.ConnectionString is not set"));
         connection.Open();
-        _ = createdTables.GetOrAdd(ConnectionString, _ => new(() => Execute("PRAGMA journal_mode=WAL", new SqlContext()) != 0)).Value;
+        _ = createdTables.GetOrAdd(connection.ConnectionString, _ => new(() => Execute("PRAGMA journal_mode=WAL", new SqlContext()) != 0)).Value;
     }
 
     public static EntityHelper Create() => new();
@@ -188,7 +188,7 @@ public class EntityHelper : IDisposable
 
     /// <summary>Tables are made on first use from the attributes of their Fields class.</summary>
     private void CreateTable(EntityTable table) =>
-        _ = createdTables.GetOrAdd(ConnectionString + "|" + table.Name, _ => new(() => CreateTableNow(table))).Value;
+        _ = createdTables.GetOrAdd(connection.ConnectionString + "|" + table.Name, _ => new(() => CreateTableNow(table))).Value;
 
     private bool CreateTableNow(EntityTable table)
     {
