@@ -242,15 +242,15 @@ namespace QuaraNo.Shop.Services
             switch (pager?.SortFieldAs<ArticleOverviewSorting?>())
             {
                 case ArticleOverviewSorting.Description:
-                    // The list of fields plus a string appears to order empty descriptions last:
-                    // "zzzzzzzz" when ascending, "aaaaaaaa" when descending.
-                    query.AddOrder(new List<object> { ShopArticleFields.Description, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "aaaaaaaa" }, pager.SortDirection);
+                    // The list of fields plus a string orders empty descriptions last:
+                    // "zzzzzzzz" when ascending, "" when descending.
+                    query.AddOrder(new List<object> { ShopArticleFields.Description, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "" }, pager.SortDirection);
                     break;
                 case ArticleOverviewSorting.LabelShort:
-                    query.AddOrder(new List<object> { ShopArticleFields.LabelShort, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "aaaaaaaa" }, pager.SortDirection);
+                    query.AddOrder(new List<object> { ShopArticleFields.LabelShort, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "" }, pager.SortDirection);
                     break;
                 case ArticleOverviewSorting.ArticleNumber:
-                    query.AddOrder(new List<object> { ShopArticleFields.ArticleNumber, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "aaaaaaaa" }, pager.SortDirection);
+                    query.AddOrder(new List<object> { ShopArticleFields.ArticleNumber, nullOrder == OrderByDirection.ASC ? "zzzzzzzz" : "" }, pager.SortDirection);
                     break;
                 // An unknown sort field, or no pager, falls back to ascending Description.
                 default:

@@ -188,7 +188,7 @@ public class EntityHelper : IDisposable
 
     /// <summary>Tables are made on first use from the attributes of their Fields class.</summary>
     private void CreateTable(EntityTable table) =>
-        _ = createdTables.GetOrAdd(ConnectionString + "|" + table.Name, _ => new(() => CreateTableNow(table))).Value;
+        _ = createdTables.GetOrAdd(connection.ConnectionString + "|" + table.Name, _ => new(() => CreateTableNow(table))).Value;
 
     private bool CreateTableNow(EntityTable table)
     {
