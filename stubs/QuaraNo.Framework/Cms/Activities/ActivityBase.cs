@@ -1,6 +1,5 @@
 // Stand-in for QuaraNo.Cms (CMS host): an activity stored as JSON in a row of the activity stream.
 using Newtonsoft.Json;
-using QuaraNo.Cms.Account;
 using QuaraNo.Cms.Entities;
 using QuaraNo.Orm.Entities;
 
@@ -41,25 +40,5 @@ public abstract class ActivityBase<T> where T : ActivityBase<T>
 
         SetEntity(row);
         return true;
-    }
-
-    /// <summary>
-    /// The activity of this type stored in stream row <paramref name="id"/>; null when there is none.
-    /// </summary>
-    public static T Fetch(CmsRequestContext requestContext, CmsAccountHelper accountHelper, EntityHelper eh, uint id)
-    {
-        ActivityEntity activity = requestContext.GetService<ICmsActivitiesService>().GetOrCreateActivity<T>(eh);
-        if (!activity.Exists())
-            throw new Exception("Activity not found");
-
-        var row = eh.FetchEntity<ActivityStreamEntity>(ActivityStreamFields.Id == id & ActivityStreamFields.FkActivity == activity.Id);
-        if (!row.Exists())
-            return null;
-
-        T result = JsonConvert.DeserializeObject<T>(row.ObjData);
-        result.SetEntity(row);
-        if (row.FkAccount.HasValue)
-            result.Account = accountHelper.GetAccount(eh, new AccountEntity { Id = row.FkAccount.Value });
-        return result;
     }
 }
