@@ -14,7 +14,7 @@ public static class ValueConverter
         if (target.IsInstanceOfType(value))
             return value;
         if (target.IsEnum)
-            return value is string name ? Enum.Parse(target, name) : Enum.ToObject(target, System.Convert.ToInt64(value, CultureInfo.InvariantCulture));
+            return value is string name ? Enum.Parse(target, name, true) : Enum.ToObject(target, System.Convert.ToInt64(value, CultureInfo.InvariantCulture));
         if (target == typeof(DateTime) && value is string text)
             return DateTime.Parse(text, CultureInfo.InvariantCulture);
         if (target == typeof(string))

@@ -1,7 +1,7 @@
 // Stand-in for QuaraNo.Common (common library): fills [ConfigurationSetting] properties from a configuration section.
-using System.Globalization;
 using System.Reflection;
 using Microsoft.Extensions.Configuration;
+using QuaraNo.Orm.DataTranslation;
 
 namespace QuaraNo.Common.Configuration;
 
@@ -19,19 +19,9 @@ public abstract class SettingsHelperBase
                 continue;
 
             string raw = section?[setting.AppSetting ?? property.Name];
-            object value = ConvertTo(string.IsNullOrEmpty(raw) ? setting.DefaultValue : raw, property.PropertyType);
+            object value = ValueConverter.Convert(string.IsNullOrEmpty(raw) ? setting.DefaultValue : raw, property.PropertyType);
             // A private setter is only reachable through the type that declares the property.
             property.DeclaringType.GetProperty(property.Name, Flags).SetValue(this, value);
         }
-    }
-
-    private static object ConvertTo(object value, Type type)
-    {
-        Type target = Nullable.GetUnderlyingType(type) ?? type;
-        if (value == null || target.IsInstanceOfType(value))
-            return value;
-        if (target.IsEnum)
-            return value is string text ? Enum.Parse(target, text, true) : Enum.ToObject(target, value);
-        return System.Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
     }
 }
