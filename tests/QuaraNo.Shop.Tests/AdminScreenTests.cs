@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Data.Sqlite;
 using QuaraNo.Cms.Entities;
 using QuaraNo.Orm.Entities;
 using QuaraNo.Shop.Entities;
@@ -12,7 +11,7 @@ namespace QuaraNo.Shop.Tests;
 /// </summary>
 public sealed class AdminHost : IDisposable
 {
-    private readonly string path = Path.Combine(Path.GetTempPath(), $"quarano-admin-{Guid.NewGuid():N}.db");
+    private readonly string path = ShopTestHost.NewDatabasePath();
     private readonly WebApplicationFactory<Program> factory = new();
 
     public AdminHost(bool allowNewArticle = true)
@@ -43,9 +42,7 @@ public sealed class AdminHost : IDisposable
     {
         Client.Dispose();
         factory.Dispose();
-        SqliteConnection.ClearAllPools();
-        foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(path) + "*"))
-            File.Delete(file);
+        ShopTestHost.DeleteDatabase(path);
     }
 }
 

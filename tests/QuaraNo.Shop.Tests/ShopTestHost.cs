@@ -15,7 +15,7 @@ namespace QuaraNo.Shop.Tests;
 /// </summary>
 public sealed class ShopTestHost : IDisposable
 {
-    private readonly string path = Path.Combine(Path.GetTempPath(), $"quarano-shop-{Guid.NewGuid():N}.db");
+    private readonly string path = NewDatabasePath();
 
     public ShopTestHost(Dictionary<string, string> settings = null)
     {
@@ -47,6 +47,14 @@ public sealed class ShopTestHost : IDisposable
     public void Dispose()
     {
         Services.Dispose();
+        DeleteDatabase(path);
+    }
+
+    public static string NewDatabasePath() => Path.Combine(Path.GetTempPath(), $"quarano-shop-{Guid.NewGuid():N}.db");
+
+    /// <summary>Deletes the SQLite file with its journal files.</summary>
+    public static void DeleteDatabase(string path)
+    {
         SqliteConnection.ClearAllPools();
         foreach (var file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(path) + "*"))
             File.Delete(file);
