@@ -10,7 +10,9 @@ namespace QuaraNo.Orm.Entities;
 
 public class EntityHelper : IDisposable
 {
-    private static readonly ConcurrentDictionary<string, Lazy<bool>> createdTables = new();
+    /// <summary>Tables (and WAL mode) made and committed; those made in the open transaction wait in newTables.</summary>
+    private static readonly ConcurrentDictionary<string, bool> createdTables = new();
+    private readonly HashSet<string> newTables = [];
     private readonly SqliteConnection connection;
     private SqliteTransaction transaction;
 
@@ -21,7 +23,8 @@ public class EntityHelper : IDisposable
     {
         connection = new SqliteConnection(ConnectionString ?? throw new EntityException("EntityHelper.ConnectionString is not set"));
         connection.Open();
-        _ = createdTables.GetOrAdd(connection.ConnectionString, _ => new(() => Execute("PRAGMA journal_mode=WAL", new SqlContext()) != 0)).Value;
+        if (!createdTables.ContainsKey(connection.ConnectionString))
+            createdTables[connection.ConnectionString] = Execute("PRAGMA journal_mode=WAL", new SqlContext()) != 0;
     }
 
     public static EntityHelper Create() => new();
@@ -50,6 +53,9 @@ public class EntityHelper : IDisposable
     {
         transaction?.Commit();
         transaction = null;
+        foreach (var table in newTables)
+            createdTables[table] = true;
+        newTables.Clear();
         var handlers = OnCommitSuccesfull;
         OnCommitSuccesfull = null;
         handlers?.Invoke();
@@ -182,12 +188,13 @@ public class EntityHelper : IDisposable
         return command;
     }
 
-    /// <summary>Tables are made on first use from the attributes of their Fields class.</summary>
-    private void CreateTable(EntityTable table) =>
-        _ = createdTables.GetOrAdd(connection.ConnectionString + "|" + table.Name, _ => new(() => CreateTableNow(table))).Value;
-
-    private bool CreateTableNow(EntityTable table)
+    /// <summary>Tables are made on first use from the attributes of their Fields class.
+    /// A table made inside a transaction counts as made once that transaction commits.</summary>
+    private void CreateTable(EntityTable table)
     {
+        var key = connection.ConnectionString + "|" + table.Name;
+        if (createdTables.ContainsKey(key) || newTables.Contains(key))
+            return;
         var columns = table.Fields.Select(f =>
         {
             var type = Nullable.GetUnderlyingType(f.FieldType) ?? f.FieldType;
@@ -199,6 +206,10 @@ public class EntityHelper : IDisposable
         using var command = connection.CreateCommand();
         command.Transaction = transaction;
         command.CommandText = $"CREATE TABLE IF NOT EXISTS \"{table.Name}\" ({string.Join(", ", columns)})";
-        return command.ExecuteNonQuery() >= 0;
+        command.ExecuteNonQuery();
+        if (transaction is null)
+            createdTables[key] = true;
+        else
+            newTables.Add(key);
     }
 }
