@@ -1,8 +1,11 @@
 using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.AspNetCore.TestHost;
+using Microsoft.Extensions.DependencyInjection;
 using QuaraNo.Cms.Entities;
 using QuaraNo.Orm.Entities;
 using QuaraNo.Shop.Entities;
+using QuaraNo.Shop.Services;
 
 namespace QuaraNo.Shop.Tests;
 
@@ -18,7 +21,8 @@ public sealed class AdminHost : IDisposable
     {
         Client = factory.WithWebHostBuilder(builder => builder
             .UseSetting("ConnectionStrings:Shop", $"Data Source={path}")
-            .UseSetting("ShopArticleAdmin:shop_article_admin_allow_new_article", allowNewArticle.ToString()))
+            .UseSetting("ShopArticleAdmin:shop_article_admin_allow_new_article", allowNewArticle.ToString())
+            .ConfigureTestServices(services => services.AddSingleton<IShopDataContextService>(StartCheckedDataContext.Create)))
             .CreateClient();
     }
 
@@ -40,6 +44,7 @@ public sealed class AdminHost : IDisposable
 
     public void Dispose()
     {
+        StartCheckedDataContext.WaitForStartChecks();
         Client.Dispose();
         factory.Dispose();
         ShopTestHost.DeleteDatabase(path);

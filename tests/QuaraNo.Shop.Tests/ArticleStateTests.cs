@@ -148,8 +148,7 @@ public class ArticleStateTests
         var article = ShopTestHost.Save(new ShopArticleEntity { Description = "Tea" });
         var state = ShopTestHost.Save(new ShopArticleStateEntity { FkShopArticle = article.Id, DateFrom = Jan });
         var context = (ShopDatabaseContextService<ShopArticleModel>)host.Get<IShopDataContextService>();
-        for (var wait = DateTime.Now.AddSeconds(10); CachedState(article.Id) == null && DateTime.Now < wait;)
-            Thread.Sleep(20);
+        StartCheckedDataContext.WaitForStartChecks();
         Assert.Equal(state.Id, CachedState(article.Id));
         var stale = () => Update(new ShopArticleEntity { CacheFkArticleState = null }, ShopArticleFields.Id == article.Id);
 

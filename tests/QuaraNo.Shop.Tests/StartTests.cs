@@ -17,7 +17,8 @@ public class StartTests
         using var host = new ShopTestHost();
 
         Assert.IsType<CartHelper>(host.Get<ICartHelper>());
-        Assert.IsType<ShopDatabaseContextService<ShopArticleModel>>(host.Get<IShopDataContextService>());
+        Assert.Contains(new ServiceCollection().AddShop(), service => service.ServiceType == typeof(IShopDataContextService)
+            && service.ImplementationType == typeof(ShopDatabaseContextService<ShopArticleModel>) && service.Lifetime == ServiceLifetime.Singleton);
         Assert.IsType<ShopDataService>(host.Get<IShopDataService>());
         Assert.IsType<ShopIso3166Helper>(host.Get<Iso3166CacheHelper>());
         Assert.NotNull(host.Get<EntityCollectionCache<ShopEntity>>());

@@ -8,14 +8,24 @@ namespace QuaraNo.Orm.Entities;
 
 public abstract class EntityFieldsBase<T> where T : EntityFieldsBase<T>
 {
-    // Reading Table through the derived class name does not run the derived static constructor, so run it here.
-    static EntityFieldsBase() => RuntimeHelpers.RunClassConstructor(typeof(T).TypeHandle);
+    private static EntityTable fieldsTable;
 
-    public static EntityTable Table { get; private set; }
+    /// <summary>
+    /// Reading Table through the derived class name does not run the derived static constructor, so run it
+    /// here; when another thread is running it, this waits until the fields are filled.
+    /// </summary>
+    public static EntityTable Table
+    {
+        get
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(T).TypeHandle);
+            return fieldsTable;
+        }
+    }
 
     protected static void InitFields()
     {
-        if (Table is not null)
+        if (fieldsTable is not null)
             return;
         var table = new EntityTable(typeof(T).GetCustomAttribute<EntityTableAttribute>().TableName, typeof(T));
         foreach (var property in typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Static))
@@ -32,6 +42,6 @@ public abstract class EntityFieldsBase<T> where T : EntityFieldsBase<T>
             if (property.GetCustomAttribute<EntityFieldLastModifiedIndexAttribute>() is not null)
                 table.LastModified = field;
         }
-        Table = table;
+        fieldsTable = table;
     }
 }
