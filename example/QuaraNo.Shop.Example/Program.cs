@@ -14,6 +14,7 @@ builder.Services.AddControllersWithViews()
 
 var app = builder.Build();
 app.MapDefaultControllerRoute();
+app.MapCmsScripts();
 app.Run();
 
 public partial class Program

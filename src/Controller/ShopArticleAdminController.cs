@@ -83,7 +83,13 @@ namespace QuaraNo.Shop.Controller
             }
 
             using var entityHelper = EntityHelper.Create();
-            var article = entityHelper.FetchEntity<ShopArticleEntity>(ShopArticleFields.Id == model.Id) ?? new ShopArticleEntity()
+            var article = entityHelper.FetchEntity<ShopArticleEntity>(ShopArticleFields.Id == model.Id);
+            // An id that names no stored article saves nothing; without an id the article is new.
+            if (article == null && model.Id != null)
+            {
+                return Json(new { Succes = false }, JsonOptions);
+            }
+            article ??= new ShopArticleEntity()
             {
                 DateCreated = DateTime.Now
             };

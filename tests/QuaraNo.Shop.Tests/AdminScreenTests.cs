@@ -119,16 +119,18 @@ public class AdminScreenTests
     }
 
     [Fact]
-    public async Task SaveStoresANewArticleAndThenItsChanges()
+    public async Task SaveStoresANewArticleThenItsChangesAndNothingForAnUnknownId()
     {
         using var host = new AdminHost();
 
         var created = await host.Post("ArticleDetailsSave", ("ArticleNumber", "A1"), ("Description", "Bolt"), ("LabelShort", "bolt"), ("PerUnit", "true"));
         var id = created.GetProperty("Data").GetProperty("Id").GetUInt32();
         var changed = await host.Post("ArticleDetailsSave", ("Id", id.ToString()), ("ArticleNumber", "A1"), ("Description", "Bolt M6"), ("LabelShort", "bolt"));
+        var unknown = await host.Post("ArticleDetailsSave", ("Id", (id + 1).ToString()), ("ArticleNumber", "A2"), ("Description", "Nut"), ("LabelShort", "nut"));
 
         Assert.True(created.GetProperty("Succes").GetBoolean());
         Assert.True(changed.GetProperty("Succes").GetBoolean());
+        Assert.False(unknown.GetProperty("Succes").GetBoolean());
         Assert.Equal("Bolt M6", changed.GetProperty("Data").GetProperty("Description").GetString());
         var stored = Assert.Single(AdminHost.StoredArticles());
         Assert.Equal((id, "A1", "Bolt M6", "bolt", (bool?)null), (stored.Id, stored.ArticleNumber, stored.Description, stored.LabelShort, stored.PerUnit));

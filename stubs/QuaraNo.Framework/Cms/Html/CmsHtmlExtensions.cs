@@ -16,14 +16,16 @@ public static class CmsHtmlExtensions
     private const string ScriptsKey = "QuaraNo.Cms.Html.RequiredScripts";
 
     /// <summary>
-    /// A script tag for the CMS script, written only the first time a request asks for it.
+    /// A script tag for the CMS script, written only the first time a request asks for it. The CMS scripts
+    /// use jQuery, which the CMS page has: its tag comes before the first one.
     /// </summary>
     public static IHtmlContent RequiresScript(this IHtmlHelper html, eClientScript script)
     {
         var items = html.ViewContext.HttpContext.Items;
         if (items[ScriptsKey] is not HashSet<eClientScript> scripts)
             items[ScriptsKey] = scripts = [];
-        return scripts.Add(script) ? new HtmlString($"<script src=\"/cms/scripts/{script}.js\"></script>") : HtmlString.Empty;
+        var jquery = scripts.Count == 0 ? "<script src=\"/cms/scripts/jquery.js\"></script>" : "";
+        return scripts.Add(script) ? new HtmlString($"{jquery}<script src=\"/cms/scripts/{script}.js\"></script>") : HtmlString.Empty;
     }
 
     /// <summary>
