@@ -109,13 +109,13 @@ public class CartNawModel
     public virtual bool? AlternativeDeliveryAddress { get; set; }
 
     /// <summary>
-    /// All alternative delivery fields are required only when AlternativeDeliveryAddress is true.
+    /// All alternative delivery fields but the prefix are required only when AlternativeDeliveryAddress
+    /// is true.
     /// </summary>
     [RequiredIf(nameof(AlternativeDeliveryAddress), true)]
     [MaxLength(100)]
     [ShopTranslation("cart_naw_surname")]
     public virtual string AlternativeSurname { get; set; }
-    [RequiredIf(nameof(AlternativeDeliveryAddress), true)]
     [MaxLength(15)]
     [ShopTranslation("cart_naw_prefix")]
     public virtual string AlternativePrefix { get; set; }

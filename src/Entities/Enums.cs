@@ -9,7 +9,7 @@ namespace QuaraNo.Shop.Entities;
 /// </summary>
 public enum Gender
 {
-    [EnumAlternativeNames("M", "Man", "Heer", "Men")]
+    [EnumAlternativeNames("M", "Man", "Heer", "Male")]
     M = 1,
     [EnumAlternativeNames("F", "Female", "V", "Vrouw", "Woman")]
     F = 2,

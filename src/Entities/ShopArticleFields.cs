@@ -170,11 +170,7 @@ public class ShopArticleFields : EntityFieldsBase<ShopArticleFields>
 		public static EntityRelation Media = new ForeignKeyRelation(ShopArticleFields.Id, ShopArticleMediaFields.FkArticle);
 		public static EntityRelation Tags = new ForeignKeyRelation(ShopArticleFields.Id, ShopArticleTagsFields.FkArticle);
 		public static EntityRelation Stock = new ForeignKeyRelation(ShopArticleFields.Id, ShopArticleStockFields.FkArticle);
-		/// <summary>
-		/// Unlike the others, this one links the article Id to the Id of the order line table, not
-		/// to an article foreign key.
-		/// </summary>
-		public static EntityRelation ShopOrderLine = new ForeignKeyRelation(ShopArticleFields.Id, ShopOrderArticlesFields.Id);
+		public static EntityRelation ShopOrderLine = new ForeignKeyRelation(ShopArticleFields.Id, ShopOrderArticlesFields.FkArticle);
 		/// <summary>
 		/// The only relation given an explicit type: one article has many state rows.
 		/// </summary>

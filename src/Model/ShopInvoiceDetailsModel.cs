@@ -39,7 +39,7 @@ namespace QuaraNo.Shop.Model
         {
             get
             {
-                var firstOrder = FkShopOrders?.OrderBy(i => i).FirstOrDefault();
+                var firstOrder = FkShopOrders?.OrderBy(i => i).Cast<uint?>().FirstOrDefault();
                 if (!firstOrder.HasValue)
                     return null;
 

@@ -123,6 +123,7 @@ public class NawTests
         var request = host.NewRequest();
 
         Assert.Equal(["AlternativeCity: The AlternativeCity field is required."], Errors(Buyer(m => m.AlternativeCity = null), request));
+        Assert.Empty(Errors(Buyer(m => m.AlternativePrefix = null), request));
         Assert.Empty(Errors(Buyer(m => { m.AlternativeDeliveryAddress = false; m.AlternativeCity = null; }), request));
     }
 

@@ -1,5 +1,6 @@
 using QuaraNo.Cms.Entities;
 using QuaraNo.Common.Caching;
+using QuaraNo.Orm;
 using QuaraNo.Orm.Entities;
 using QuaraNo.Shop.Cart;
 using QuaraNo.Shop.Entities;
@@ -94,6 +95,9 @@ public class VatAndOrderTests
         var saved = cart.GetOrder(order.Id);
         Assert.Equal([(a.Id, 5.0, 10.0, 50.0), (b.Id, 1.0, 4.5, 4.5), (b.Id, 1.0, 4.5, 4.5)],
             saved.Articles.Select(l => (l.FkArticle.Value, l.Quantity.Value, l.PricePerUnit.Value, l.PriceTotal.Value)));
+        using (var entityHelper = EntityHelper.Create())
+            Assert.Equal(saved.Articles.Where(l => l.FkArticle == b.Id).Select(l => l.Id), entityHelper.FetchListSingleField<uint>(ShopOrderArticlesFields.Id,
+                new Query().SetTable(ShopArticleFields.Table).AddJoin(ShopArticleFields.Relations.ShopOrderLine).AddCondition(ShopArticleFields.Id == b.Id)));
         Assert.Empty(cart.GetCart(request).Cart);
     }
 
@@ -104,10 +108,12 @@ public class VatAndOrderTests
         var (a, b) = ShopData.Catalog();
         var cart = host.Get<ICartHelper>();
         var request = ShopData.FilledCart(host, a, b);
+        cart.SaveCartNaw(request, new CartNawModel { Legal = Legal.Company, Gender = Gender.F, Company = "Acme", Department = "Sales" });
 
         using var entityHelper = EntityHelper.Create();
         var order = cart.CreateOrderEntity(request, cart.GetOrCreateCart(entityHelper, request), cart.GetCart(request), cart.Tax, false);
 
+        Assert.Equal((Legal.Company, Gender.F, "Acme", "Sales"), (order.Legal.Value, order.Gender.Value, order.Company, order.Department));
         Assert.Equal(59.00, order.TotalExcl.Value, 2);
         Assert.Equal(70.31, order.TotalIncl.Value, 2);
         Assert.Equal(11.31, order.TotalTax.Value, 2);
